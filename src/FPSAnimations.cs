@@ -3,7 +3,7 @@ using System.Collections;
 
 public class FPSAnimations : MonoBehaviour {
 	[Header("General References")]
-	[SerializeField] private FPS_States _localFPSController;
+	[SerializeField] private FPS_Control _localFPSController;
 	[SerializeField] private FPSInputManager _localInputManager;
 	[SerializeField] private FPSMouseController _localMouseController;
 	[SerializeField] private GameObject _cameraMoveAnimationsObjectReferece;

@@ -11,7 +11,7 @@ public class FPSMouseController : MonoBehaviour {
     [SerializeField]
     private FPSInputManager _localInputs;
     [SerializeField]
-    private FPS_States _localFPSControl;
+    private FPS_Control _localFPSControl;
     [SerializeField]
     private Transform _weaponCamera;
 

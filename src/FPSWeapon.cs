@@ -36,7 +36,7 @@ public class FPSWeapon : MonoBehaviour
     [Header("General References")]
     [SerializeField]
     Camera _mainCamera;
- public   FPS_States _localFPSControl;
+ public   FPS_Control _localFPSControl;
     [SerializeField]
     FPSAnimations _localCameraAnimations;
     [SerializeField]
@@ -579,8 +579,8 @@ public class FPSWeapon : MonoBehaviour
     void GetUserInput()
     {
         bool _canReload = (_nextReloadTime < Time.time && !_reloading && _remaingingAmmoCount < _magzineSize && _remaingMagzineCount > 0 && !_fighting && !_localFPSControl._isClimbing & _nextVaultTime < Time.time);
-        // The reload request is consumed only when the magazine has room for more rounds.
-        if (_localCameraAnimations && _localInputManager.IsReloaded)
+        // The reload request is consumed only when a reload can start.
+        if (_canReload && _localInputManager.IsReloaded)
         {
             if (_remaingingAmmoCount < _magzineSize)
             {

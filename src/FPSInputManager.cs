@@ -250,8 +250,8 @@ public class FPSInputManager : MonoBehaviour {
 			FPSAudioManager._fpsAudioManager.StopLoopingSound ();
 		}
 		
-		// The displayed level is ten times the slider value. For example, 0.6 shows 6.
-		FPSSniperManager._sniperManager.SetSniperScopeLevelText (_localSlider.value * 10);
+		// The displayed level is five times the slider value. For example, 0.6 shows 3.
+		FPSSniperManager._sniperManager.SetSniperScopeLevelText (_localSlider.value * 5);
 	}
 	
 	public void OnDragStarted()

@@ -88,6 +88,8 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 
+		public T[] GetComponents<T>() { return _components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray(); }
+
 		public T[] GetComponentsInChildren<T>()
 		{
 			List<T> found = new List<T>();

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using UnityStandardAssets.CrossPlatformInput;
@@ -79,7 +80,7 @@ public static class Program
 					Find(allButLast).GetComponent<UISlider>().value = Parse(last);
 					break;
 				case "call":
-					Call(Find(words[1]), words[2], string.Join(" ", words, 3, words.Length - 3));
+					Call(words);
 					break;
 				case "show":
 					Show(Find(rest));
@@ -98,9 +99,15 @@ public static class Program
 		}
 	}
 
-	/// <summary>Sends the method to the object's behaviours, as a button does.</summary>
-	static void Call(GameObject go, string methodName, string argument)
+	/// <summary>Sends the method to the object's behaviours, as a button does; the object's name may hold spaces.</summary>
+	static void Call(string[] words)
 	{
+		int split = 2;
+		while (split < words.Length - 1 && !Engine.Objects.Any(o => o.name == string.Join(" ", words, 1, split - 1)))
+			split++;
+		GameObject go = Find(string.Join(" ", words, 1, split - 1));
+		string methodName = words[split];
+		string argument = string.Join(" ", words, split + 1, words.Length - split - 1);
 		foreach (Component c in go.GetComponents<Component>())
 		{
 			MethodInfo method = c.GetType().GetMethod(methodName);

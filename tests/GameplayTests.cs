@@ -53,7 +53,10 @@ public class GameplayTests : GameTest
 	public void MouseAndTouchTurnThePlayerAndCameraWithinTheirLimits()
 	{
 		StartLevel(1, true);
-		Run("axis Mouse X 1", "axis Mouse Y 1", "frames 30", "axis Mouse X 0", "axis Mouse Y 0", "frames 20");
+		Run("axis Mouse X 1", "axis Mouse Y 1", "frames 30");
+		Assert.NotEqual(Vector3.zero, Find("Tilt").transform.localEulerAngles);
+		Assert.NotEqual(Vector3.zero, Find("Weapon Breath").transform.localEulerAngles);
+		Run("axis Mouse X 0", "axis Mouse Y 0", "frames 20");
 		Assert.Equal(60f, Find("Player").transform.localEulerAngles.y, 2);
 		Assert.Equal(300f, Find("Main Camera").transform.localEulerAngles.x, 2);
 		Assert.Equal(Find("Main Camera").transform.localRotation, Find("Weapon Camera").transform.localRotation);

@@ -101,7 +101,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int targetFrameRate;
-		public const bool isEditor = false;
+		public static bool isEditor { get { return false; } }
 
 		public static void OpenURL(string url) { Debug.Log("Application.OpenURL " + url); }
 		public static void Quit() { Debug.Log("Application.Quit"); }

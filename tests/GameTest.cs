@@ -46,6 +46,8 @@ public abstract class GameTest : IDisposable
 
 	protected static GameObject Find(string name) { return Program.Find(name); }
 
+	protected static bool Active(string name) { return Find(name).activeInHierarchy; }
+
 	protected static T Get<T>(string name) { return Find(name).GetComponent<T>(); }
 
 	protected static string Text(string name) { return Get<UILabel>(name).text; }

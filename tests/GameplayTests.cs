@@ -4,8 +4,6 @@ using Xunit;
 
 public class GameplayTests : GameTest
 {
-	static bool Active(string name) { return Find(name).activeInHierarchy; }
-
 	static FPSWeapon Weapon { get { return Get<FPSWeapon>("Weapon 0"); } }
 
 	/// <summary>Keyboard mode: pitch the view by the mouse, let the average settle, then fire.</summary>

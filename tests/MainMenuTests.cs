@@ -5,8 +5,6 @@ using Xunit;
 
 public class MainMenuTests : GameTest
 {
-	static bool Active(string name) { return Find(name).activeInHierarchy; }
-
 	[Fact]
 	public void FirstRunGrantsWeaponZeroAndTheMenuFollowsTheSavedSettings()
 	{

@@ -31,13 +31,12 @@ namespace UnityEngine
 		internal Object Copy() { return (Object)MemberwiseClone(); }
 
 		/// <summary>Copies the object's whole hierarchy; references inside it point at the copies.</summary>
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-			GameObject clone = Engine.Clone(source);
+			GameObject clone = Engine.Clone(original);
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
-			return original is GameObject ? (T)(Object)clone : (T)(object)clone.GetComponent(original.GetType());
+			return clone;
 		}
 
 		public static void Destroy(Object obj, float t = 0f) { Engine.Destroy(obj, t); }

@@ -75,6 +75,7 @@ public static class MainMenuScene
 		UISprite sound = Add<UISprite>(Make("Sound Icon"));
 		Add<UIButton>(sound.gameObject);
 		Func<string, UILabel> label = labelName => Add<UILabel>(Make(labelName, store));
+		GameObject price = Make("Price", store);
 
 		Add<InappPurchases>(menu);
 		Add<DynamicAnimationController>(menu, "_pointer", pointer, "_steps", new[] { nextNavigation.transform, buy.transform, nextLevelSelection.transform });
@@ -84,7 +85,7 @@ public static class MainMenuScene
 			"_quitDialog", Make("Quit Dialog", null, false), "_settingDialog", Make("Settings Dialog", null, false),
 			"_rateLink", "https://example.com/rate", "_fbLink", "https://example.com/facebook",
 			"_shareLink", "https://example.com/share", "_moreLink", "https://example.com/more-games", "WatchVideoPopup", Make("Watch Video Popup", null, false),
-			"idlePopup", Make("Idle Popup"), "price_Obj", Make("Price", store),
+			"idlePopup", Make("Idle Popup"), "price_Obj", price,
 			"_buyButton", buy, "_selectedButton", Make("Selected", store, false), "_purchasedButton", Make("Purchased", store, false),
 			"_equipButton", Make("Equip", store, false), "_nextButtonNavigation", nextNavigation, "_nextButtonLevelSelection", nextLevelSelection,
 			"_wall", Make("Wall", null, false), "_bulletEffect", Add<ParticleSystem>(Make("Bullet Effect", store)),
@@ -92,8 +93,8 @@ public static class MainMenuScene
 			"_inAppStoreReferences", new GameStore
 			{
 				_currentBullets = label("Bullets Count"), _currentMedics = label("Medics Count"), _currentCoins = label("Coins Count"),
-				_currentItemPrice = label("Item Price"), _buyButton = buy, _previousNavigation = Make("Previous Navigation", store),
-				_nextNavigation = nextNavigation, _topLabel = label("Item Name"), _purchaseTypeIcon = Add<UISprite>(Make("Purchase Type Icon", store)),
+				_currentItemPrice = Add<UILabel>(Make("Item Price", price)), _buyButton = buy, _previousNavigation = Make("Previous Navigation", store),
+				_nextNavigation = nextNavigation, _topLabel = label("Item Name"), _purchaseTypeIcon = Add<UISprite>(Make("Purchase Type Icon", price)),
 				_productDescriptionLabel = label("Item Description")
 			},
 			"_navigationIndexes", navigation, "_weapons", weapons, "_armor", armor, "_healthPack", healthPacks, "_bullets", bullets,

@@ -157,7 +157,9 @@ public class MainMenuTests : GameTest
 		Assert.True(Active("Buy"));
 		Assert.False(Active("Equip"));
 		Run("call MainMenu NavigationManager Coins");
-		Assert.False(Active("Price"));
+		Assert.False(Active("Item Price"));
+		Run("call MainMenu NavigationManager Weapons");
+		Assert.True(Active("Item Price"));
 	}
 
 	[Fact]

@@ -132,7 +132,7 @@ public class FPSAnimations : MonoBehaviour {
 	{
 		if (!_isFiring) {
 			_playerRecoil.localPosition = Vector3.Lerp (_playerRecoil.localPosition, Vector3.zero, Time.deltaTime * 10);
-			_playerRoot.localRotation = Quaternion.Slerp (_playerRecoil.localRotation, Quaternion.identity, Time.deltaTime * 10);
+			_playerRoot.localRotation = Quaternion.Slerp (_playerRoot.localRotation, Quaternion.identity, Time.deltaTime * 10);
 			if (_currentRecoilAmmount > 0) {
 				// This drains the upward-recoil budget at the same rate that Recoil fills it, so
 				// the cap in Recoil resets after the player stops shooting.

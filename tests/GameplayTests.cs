@@ -115,7 +115,12 @@ public class GameplayTests : GameTest
 		Assert.Equal("4/10", Text("Ammo"));
 		Assert.True(Private<EnemyAttributes>(Get<Enemy>("Enemy 1-2"), "_enemyAttributes").ENEMY_ALERT);
 
-		Run("frames 60");
+		System.Func<float> kick = () => Mathf.Abs(Mathf.Repeat(Find("Root").transform.localEulerAngles.x + 180f, 360f) - 180f);
+		float fullKick = kick();
+		Run("frames 8");
+		Assert.InRange(kick(), 0.05f, fullKick - 0.05f);
+		Run("frames 52");
+		Assert.InRange(kick(), 0f, 0.01f);
 		FireAtPitch(-5f);
 		Assert.True(Active("Impact Effect(Clone)"));
 		Assert.Equal("Ground", Find("Impact Effect(Clone)").transform.parent.name);

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
-using UnityStandardAssets.CrossPlatformInput;
 
 /// <summary>
 /// The start: does Unity's part. It loads "MainMenu", runs 60 frames, then takes one command a line from
@@ -74,7 +73,6 @@ public static class Program
 					break;
 				case "axis":
 					Input.SetAxis(allButLast, Parse(last));
-					CrossPlatformInputManager.SetAxis(allButLast, Parse(last));
 					break;
 				case "slide":
 					Find(allButLast).GetComponent<UISlider>().value = Parse(last);

@@ -58,13 +58,7 @@ public abstract class GameTest : IDisposable
 
 	static FieldInfo Field(object target, string field)
 	{
-		for (Type t = target.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null)
-				return f;
-		}
-		throw new ArgumentException(field);
+		return Scene.Field(target.GetType(), field) ?? throw new ArgumentException(field);
 	}
 
 	public void Dispose()

@@ -187,7 +187,7 @@ public class FPSAnimations : MonoBehaviour {
 	{
 	
 		
-		if (_motionAngle != 0 || _motionAngle != Mathf.PI) 
+		if (_motionAngle != 0 && _motionAngle != Mathf.PI) 
 		{
 			// Random.Range(int, int) excludes 100, so the result is 0..99. An even value starts
 			// the phase at 0 and an odd one at PI. Sine is zero at both, so the bob starts centred
@@ -314,7 +314,7 @@ public class FPSAnimations : MonoBehaviour {
             // shot adds about 0.167, so a cap of 1 allows roughly six upward kicks.
             if (_currentRecoilAmmount < _maxUpwardsRecoil)
             {
-                _endRotation = _playerRecoil.localRotation * Quaternion.Euler(new Vector3(_recoilIntensity, Random.Range(_minSideWaysRecoil, _maxSideWaysRecoil), 0));
+                _endRotation = _playerRoot.localRotation * Quaternion.Euler(new Vector3(_recoilIntensity, Random.Range(_minSideWaysRecoil, _maxSideWaysRecoil), 0));
                 _currentRecoilAmmount += Time.deltaTime * 10;
             }
             else

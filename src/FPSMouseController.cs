@@ -93,7 +93,7 @@ public class FPSMouseController : MonoBehaviour {
         float _averageRotationX = 0f;
 
         // Calculates Rotation speed of X-axis from mouse movement
-        _rotationX += _localInputs.MouseX * (_localFPSControl.isAiming ? _aimingSenstivityMultiplier_XAxis : _senstivityX_Axis);
+        _rotationX += _localInputs.MouseX * _senstivityX_Axis * (_localFPSControl.isAiming ? _aimingSenstivityMultiplier_XAxis : 1f);
 
         // Holds yaw within the level's turning limits so the player cannot turn past them.
         _rotationX = ClampAngle(_rotationX, _minX, _maxX);
@@ -119,7 +119,7 @@ public class FPSMouseController : MonoBehaviour {
         float _averageRotationY = 0f;
 
         // Calculates Rotation speed of Y-axis from mouse movement
-        _rotationY += _localInputs.MouseY * (_localFPSControl.isAiming ? _aimingSenstivityMultiplier_YAxis : _senstivityY_Axis);
+        _rotationY += _localInputs.MouseY * _senstivityY_Axis * (_localFPSControl.isAiming ? _aimingSenstivityMultiplier_YAxis : 1f);
 
         _rotationY = ClampAngle(_rotationY, _minimum_YAngle, _maximum_YAngle);
 

@@ -58,6 +58,9 @@ public class GameplayTests : GameTest
 		Assert.Equal(60f, Find("Player").transform.localEulerAngles.y, 2);
 		Assert.Equal(300f, Find("Main Camera").transform.localEulerAngles.x, 2);
 		Assert.Equal(Find("Main Camera").transform.localRotation, Find("Weapon Camera").transform.localRotation);
+		Run("key Mouse1", "frames 1", "axis Mouse X -1", "axis Mouse Y -1", "frames 5", "axis Mouse X 0", "axis Mouse Y 0", "frames 20");
+		Assert.Equal(50f, Find("Player").transform.localEulerAngles.y, 2);
+		Assert.Equal(310f, Find("Main Camera").transform.localEulerAngles.x, 2);
 
 		StartLevel(1);
 		Run("touch Moved 100 540 20 0", "frames 1", "touch Ended 100 540 0 0", "frames 20");
@@ -131,6 +134,14 @@ public class GameplayTests : GameTest
 		Assert.Contains("Enemy 1-1 plays once Enemy Death", Output);
 		Assert.False(Active("Enemy 1-1"));
 		Assert.True(Private<EnemyRagDollManager>(enemy, "_ragDoll").gameObject.activeInHierarchy);
+
+		SetPrivate(Weapon, "_limitUpWardRecoil", true);
+		SetPrivate(Weapon, "_fireRate", 0f);
+		Run("frames 45");
+		FireAtPitch(-5f);
+		float oneKick = kick();
+		Run("key Mouse0", "frames 1");
+		Assert.InRange(kick(), oneKick * 1.5f, oneKick * 2.5f);
 	}
 
 	[Fact]

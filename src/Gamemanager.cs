@@ -181,8 +181,8 @@ public class Gamemanager : MonoBehaviour
 		Time.timeScale=0;
 		if(_state==GAME_STATE.WIN)
 		{
-			// Unlocks the next level, going back to 1 after level 10.
-			PlayerPrefs.SetInt("Unlocked Level",PlayerPrefs.GetInt("Current Level",1) < 10 ? PlayerPrefs.GetInt("Current Level",1) +1 : 1);
+			// Unlocks the next level unless a later one is already unlocked, going back to 1 after level 10.
+			PlayerPrefs.SetInt("Unlocked Level",PlayerPrefs.GetInt("Current Level",1) < 10 ? Mathf.Max(PlayerPrefs.GetInt("Unlocked Level",1),PlayerPrefs.GetInt("Current Level",1) +1) : 1);
 			// At level 10 there is no next level, so the Next button is hidden.
 			if(PlayerPrefs.GetInt("Current Level",1)+1 > 10)
 			_nextButton.SetActive(false);

@@ -265,6 +265,11 @@ public class GameplayTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("Unlocked Level", 1));
 		Assert.Equal("10500", Text("Total Coins"));
 		Assert.Contains("AdsManager: no ad network here, no ad shown", Output);
+
+		StartLevel(2);
+		PlayerPrefs.SetInt("Unlocked Level", 5);
+		Run("call Game Manager OnGameDecision WIN");
+		Assert.Equal(5, PlayerPrefs.GetInt("Unlocked Level", 1));
 	}
 
 	[Fact]

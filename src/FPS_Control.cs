@@ -132,7 +132,7 @@ public class FPS_Control : MonoBehaviour
 	{
 		float _localspeedmag = localrigidbody.velocity.magnitude;
 
-		// The walk and run threshold is 85% of the weight-adjusted walk speed. With a speed of 5
+		// Running needs the run input and 85% of the weight-adjusted walk speed. With a speed of 5
 		// and weight 0, that threshold is 4.25.
 		float _minWalkSpeed = RealWalkingSpeed() * .85f;
 		bool _noInputMagnitude = (_localInputManager.GetMovementInput() == Vector2.zero);
@@ -141,7 +141,7 @@ public class FPS_Control : MonoBehaviour
 		// is kept.
 		if (_isGrounded && !_jumping)
 		{
-			if (_localspeedmag < _minWalkSpeed && _localspeedmag > _crouchSpeed && !CheckRunning() && !_noInputMagnitude)
+			if (_localspeedmag > _crouchSpeed && !CheckRunning() && !_noInputMagnitude)
 			{
 				_moveState = MoveStates.Walking;
 			}
@@ -300,9 +300,9 @@ public class FPS_Control : MonoBehaviour
 		// distance. The shrunken radius keeps the cast clear of walls.
 		if (Physics.SphereCast(transform.position, localcapsuleCollider.radius * (1.0f - _shellOffset), Vector3.down, out _localHit, localcapsuleCollider.height / 2f - localcapsuleCollider.radius + _stickToGroundHelperDistance, Physics.AllLayers, QueryTriggerInteraction.Ignore))
 		{
-			// Only slopes steeper than _slopeRate degrees have velocity projected onto the
+			// Only walkable slopes, up to _slopeRate degrees, have velocity projected onto the
 			// surface.
-			if (Mathf.Abs(Vector3.Angle(_localHit.normal, Vector3.up)) > _slopeRate)
+			if (Mathf.Abs(Vector3.Angle(_localHit.normal, Vector3.up)) < _slopeRate)
 			{
 				localrigidbody.velocity = Vector3.ProjectOnPlane(localrigidbody.velocity, _localHit.normal);
 			}

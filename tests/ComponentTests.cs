@@ -20,17 +20,25 @@ public class ComponentTests : GameTest
 
 		Run("axis Vertical 1");
 		Assert.False(control.CheckRunning());
+		control.SendMessage("GroundCheck", null);
+		control.localrigidbody.velocity = new Vector3(0f, 0f, 5f);
+		control.SendMessage("setPlayerState", null);
+		Assert.Equal(MoveStates.Walking, control._moveState);
 		Run("call Player OnRun");
 		Assert.True(control.CheckRunning());
+		control.localrigidbody.velocity = new Vector3(0f, 0f, 10f);
+		control.SendMessage("setPlayerState", null);
+		Assert.Equal(MoveStates.Running, control._moveState);
 		control.isAiming = true;
 		Assert.False(control.CheckRunning());
 
-		control.localrigidbody.velocity = new Vector3(0f, -5f, 0f);
+		control.localrigidbody.velocity = new Vector3(2f, -5f, 0f);
 		control.StickToGroundHelper();
-		Assert.Equal(new Vector3(0f, -5f, 0f), control.localrigidbody.velocity);
+		Assert.Equal(new Vector3(2f, 0f, 0f), control.localrigidbody.velocity);
 		control.transform.position = new Vector3(1000.42f, 1f, 0f);
+		control.localrigidbody.velocity = new Vector3(2f, -5f, 0f);
 		control.StickToGroundHelper();
-		Assert.True(control.localrigidbody.velocity.x > 1f);
+		Assert.Equal(new Vector3(2f, -5f, 0f), control.localrigidbody.velocity);
 	}
 
 	[Fact]

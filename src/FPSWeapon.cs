@@ -529,10 +529,10 @@ public class FPSWeapon : MonoBehaviour
                         // otherwise at _spreadWhenMoving.
                         _spread = Mathf.Lerp(_spread, _baseSpreadCrouch, (_firingTime > Time.time ? _spreadPerShot : _spreadWhenMoving) * Time.deltaTime);
                     }
-                    else if (_spread != _baseSpread)
-                    {
-                        _spread = Mathf.Lerp(_spread, _baseSpreadCrouch, (_firingTime > Time.time ? _spreadPerShot : _spreadWhenMoving) * Time.deltaTime);
-                    }
+                }
+                else if (_spread != _baseSpread)
+                {
+                    _spread = Mathf.Lerp(_spread, _baseSpread, (_firingTime > Time.time ? _spreadPerShot : _spreadWhenMoving) * Time.deltaTime);
                 }
             }
             else
@@ -635,7 +635,7 @@ public class FPSWeapon : MonoBehaviour
                 // also fire a shot.
                 if (_localFPSControl._moveState != MoveStates.Running && _remaingingAmmoCount > 0 && _localInputManager.IsShootingNormal)
                 {
-                    StopCoroutine(ReloadBulletByBullet());
+                    StopCoroutine("ReloadBulletByBullet");
                     StartCoroutine(StopReloadBulletByBullet());
                     _localInputManager.IsShootingNormal = false;
                 }
@@ -763,6 +763,7 @@ public class FPSWeapon : MonoBehaviour
 
         // One round is spent for all _pelletCount pellets.
         _remaingingAmmoCount--;
+        _ammoCount.text = _remaingingAmmoCount + "/" + _remaingMagzineCount;
 
         for (int i = 0; i < _pelletCount; i++)
         {
@@ -782,11 +783,12 @@ public class FPSWeapon : MonoBehaviour
 
     IEnumerator Burst()
     {
-        for (int i = 0; i < _burstCount; i++)
+        for (int i = 0; i < _burstCount && _remaingingAmmoCount > 0; i++)
         {
             FireOneShot();
             _firingTime = 0.1f + Time.time;
             _remaingingAmmoCount--;
+            _ammoCount.text = _remaingingAmmoCount + "/" + _remaingMagzineCount;
             StartCoroutine(FireEffects());
             generalShootingAnimationPlayer();
             PlayRecoil();
@@ -871,7 +873,7 @@ public class FPSWeapon : MonoBehaviour
         }
         else if (_localWeaponReloadStyle == ReloadStyle.Bullets)
         {
-            StartCoroutine(ReloadBulletByBullet());
+            StartCoroutine("ReloadBulletByBullet");
         }
     }
 
@@ -895,6 +897,7 @@ public class FPSWeapon : MonoBehaviour
                 {
                     _remaingMagzineCount--;
                 }
+                _ammoCount.text = _remaingingAmmoCount + "/" + _remaingMagzineCount;
             }
             yield return new WaitForSeconds(_localWeaponAnimations.GetInsertBulletTime() / 2f);
         }
@@ -904,7 +907,7 @@ public class FPSWeapon : MonoBehaviour
         if (_reloading)
         {
             StartCoroutine(StopReloadBulletByBullet());
-            StopCoroutine(ReloadBulletByBullet());
+            StopCoroutine("ReloadBulletByBullet");
         }
     }
 
@@ -946,7 +949,6 @@ public class FPSWeapon : MonoBehaviour
 		Ray _ray = new Ray(_origin, _bulletDirection);
 		//fetching all the properties of the bullet
 		ShotDemage shotDemage = new ShotDemage();
-		shotDemage._bulletDemage = Random.Range(_minDemage, _maxDemage);
 		// The push direction always follows the main camera, even when the ray came from the scope
 		// camera.
 		shotDemage._bulletForceDirection = _mainCamera.transform.forward;
@@ -957,6 +959,7 @@ public class FPSWeapon : MonoBehaviour
          //this is the logic which is usuided so that the direction can be shot when the raycast collider and the forward transform of the ray hit the specefic object.
 		if (Physics.Raycast(_ray, out _hit,_weaponRange, _localCullingMask))
         {
+            shotDemage._bulletDemage = GetWeaponDemage(_hit.distance);
             //Enemy Logic
             if (_hit.collider.tag == "Head")
             {

@@ -145,6 +145,19 @@ public class GameplayTests : GameTest
 	}
 
 	[Fact]
+	public void BurstStopsAtTheLastRoundAndTheNextPressReloads()
+	{
+		StartLevel(1, true);
+		SetPrivate(Weapon, "_localWeaponFireMode", FPSWeapon.FireMode.Burst);
+		SetPrivate(Weapon, "_remaingingAmmoCount", 2);
+		FireAtPitch(-5f);
+		Run("frames 180");
+		Assert.Equal("0/10", Text("Ammo"));
+		Run("key Mouse0", "frames 100");
+		Assert.Equal("5/5", Text("Ammo"));
+	}
+
+	[Fact]
 	public void StoredBulletsAreSpentOnlyPastTheRealTotal()
 	{
 		Start();

@@ -258,6 +258,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal IEnumerator _routine;
+		internal string _methodName;
 		internal float _resumeTime;
 		internal int _frame;
 	}
@@ -277,10 +278,13 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName, object value = null)
 		{
-			return StartCoroutine((IEnumerator)Engine.Call(this, methodName, value));
+			Coroutine c = StartCoroutine((IEnumerator)Engine.Call(this, methodName, value));
+			c._methodName = methodName;
+			return c;
 		}
 
 		public void StopCoroutine(IEnumerator routine) { _coroutines.RemoveAll(c => c._routine == routine); }
+		public void StopCoroutine(string methodName) { _coroutines.RemoveAll(c => c._methodName == methodName); }
 		public void StopAllCoroutines() { _coroutines.Clear(); }
 
 		public void Invoke(string methodName, float time) { Engine.Invoke(this, methodName, time); }

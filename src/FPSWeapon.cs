@@ -1188,10 +1188,10 @@ public class FPSWeapon : MonoBehaviour
         _localWeaponAnimations.PlayHideAnimation();
         yield return new WaitForSeconds(_localWeaponAnimations.GetHideTime());
         _localWeaponManager._ready = false;
-        // The manager is told to bring up the next weapon only after the hide animation, then this
-        // object is deactivated.
-        _localWeaponManager.EnableWeapon();
+        // After the hide animation this object is deactivated, then the manager brings up the
+        // selected weapon, which may be this one again.
         DisableWeaponStatus(false);
+        _localWeaponManager.EnableWeapon();
     }
 
 

@@ -359,6 +359,9 @@ public class GameplayTests : GameTest
 		Assert.True(Active("Weapon 2"));
 		Run("frames 31");
 		Assert.True(manager._ready);
+		Run("call Weapon 2 Deselect", "frames 62");
+		Assert.True(Active("Weapon 2"));
+		Assert.True(manager._ready);
 	}
 
 	[Fact]

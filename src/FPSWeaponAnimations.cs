@@ -196,8 +196,7 @@ public class FPSWeaponAnimations : MonoBehaviour
 	/// <returns>The Bullet by Bullet start reload time.</returns>
 	public float GetStartReloadTime()
 	{
-		// This getter and the two below are gated by _reloadBYB, but the matching Play methods are
-		// gated by _reload instead.
+		// This getter, the two below and the matching Play methods are gated by _reloadBYB.
 		return _reloadBYB ? _localAnimationComponent[_startReload].length : 0f;
 	}
 
@@ -269,8 +268,7 @@ public class FPSWeaponAnimations : MonoBehaviour
 		{
 			float _currentAnimationSpeed = getLocalAnimationSpeed(_vaultAnimationTime);
 		
-			// The vault speed slider is not applied here; only the direction sign is used.
-			_localAnimationComponent[_vaultAnimation].speed = _currentAnimationSpeed;
+			_localAnimationComponent[_vaultAnimation].speed = _currentAnimationSpeed * _vaultAnimationSpeed;
 			_localAnimationComponent[_vaultAnimation].time = _currentAnimationSpeed < 0f ? _localAnimationComponent[_vaultAnimation].length : 0f;
 			_localAnimationComponent.Play(_vaultAnimation);
 			
@@ -374,7 +372,7 @@ public class FPSWeaponAnimations : MonoBehaviour
 	{  
 		_localAnimationComponent.Stop();
 		
-		if (_reload)
+		if (_reloadBYB)
 		{
 			float _currentAnimationSpeed = getLocalAnimationSpeed(_reloadAnimationTime);
 			
@@ -392,7 +390,7 @@ public class FPSWeaponAnimations : MonoBehaviour
 	public void PlayInsertReload()
 	{  
 		_localAnimationComponent.Stop();
-		if (_reload)
+		if (_reloadBYB)
 		{
 			float _currentAnimationSpeed = getLocalAnimationSpeed(_reloadAnimationTime);
 			
@@ -410,7 +408,7 @@ public class FPSWeaponAnimations : MonoBehaviour
 	{  
 		_localAnimationComponent.Stop();
 		
-		if (_reload)
+		if (_reloadBYB)
 		{
 			float _currentAnimationSpeed = getLocalAnimationSpeed(_reloadAnimationTime);
 			
@@ -491,9 +489,10 @@ public class FPSWeaponAnimations : MonoBehaviour
 	/// </summary>
 	public void MoveAnimations()
 	{
-		// Idle runs first and eases the move object back toward zero. isRunning then either poses
+		// Idle eases the move object back toward zero unless running. isRunning then either poses
 		// the weapon for running or eases it back again.
-		isIdle();
+		if (weapon._localFPSControl._moveState != MoveStates.Running)
+			isIdle();
 		isRunning(weapon._localFPSControl._moveState);
 	}
 
@@ -574,9 +573,8 @@ public class FPSWeaponAnimations : MonoBehaviour
 			transform.localRotation = Quaternion.Slerp(transform.localRotation, Quaternion.identity, _animatonSpeed * Time.deltaTime);
 		}
 
-		// This condition is always true, so every idle frame resets the bob phase to 0 or π at
-		// random.
-		if (_angle != 0 || _angle != Mathf.PI)
+		// A bob phase other than 0 or π is reset to one of the two at random.
+		if (_angle != 0 && _angle != Mathf.PI)
 		{
 			_angle = UnityEngine.Random.Range(0, 100) % 2 == 0 ? 0 : Mathf.PI;
 		}

@@ -31,13 +31,11 @@ public class FPSAudioManager : MonoBehaviour {
 	private AudioSource _actionCameraSource;
 
 	/// <summary>
-	/// Setting volume then PlayOneShot lets steps overlap, but each new call changes the volume of
-	/// steps still playing.
+	/// PlayOneShot with its own volume lets steps overlap, each at the volume it was played with.
 	/// </summary>
 	public void playFootStepSound(AudioClip _localClip, float _volume)
 	{
-		_footStepsAudioSource.volume = _volume;
-		_footStepsAudioSource.PlayOneShot (_localClip);
+		_footStepsAudioSource.PlayOneShot (_localClip, _volume);
 	}
 	/// <summary>
 	/// Shares the near weapon source with reloads, so starting either cuts off the other.
@@ -78,12 +76,14 @@ public class FPSAudioManager : MonoBehaviour {
 	{
 		_loopingAudioSource.Stop ();
 	}
-	/// <summary>
-	/// Only the looping source is stopped; the other sources keep playing.
-	/// </summary>
 	public void StopAll()
 	{
+		_footStepsAudioSource.Stop ();
+		_breathAudioSource.Stop ();
+		_weaponNearSource.Stop ();
+		_weaponFarSource.Stop ();
 		_loopingAudioSource.Stop ();
+		_actionCameraSource.Stop ();
 	}
 	/// <summary>
 	/// The loop flag stays set on the source until the next call changes it.

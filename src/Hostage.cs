@@ -37,7 +37,7 @@ public class Hostage : MonoBehaviour
 		// Ragdoll is detached before this object is disabled, so it stays active.
 		_localRagdoll.transform.parent=null;
 		_localRagdoll.SetActive(true);
-		_localAudioSource.PlayOneShot(_localDeathClips[Random.Range(0,_localDeathClips.Length)]);
+		AudioSource.PlayClipAtPoint(_localDeathClips[Random.Range(0,_localDeathClips.Length)],transform.position);
 		_ragDollImpactPoint.AddForce(_forceDirection * _impactForce,ForceMode.Impulse);
 		gameObject.SetActive(false);
 		SendGameOverMessage();

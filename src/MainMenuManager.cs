@@ -407,7 +407,7 @@ public class MainMenuManager : MonoBehaviour
 
     public void OnOpenDialog(GameObject _localDialogReference)
     {
-        PlayAudioShot(ButtonClick.Window_Close);
+        PlayAudioShot(ButtonClick.Window_Open);
         _localDialogReference.SetActive(true);
     }
 

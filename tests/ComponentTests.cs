@@ -47,16 +47,14 @@ public class ComponentTests : GameTest
 		StartLevel(1);
 		FPS_Control control = Get<FPS_Control>("Player");
 		FPSFootsteps footsteps = Get<FPSFootsteps>("Player");
-		AudioSource source = Get<AudioSource>("Footsteps Audio");
 		control._moveState = MoveStates.Running;
 		footsteps.footStepsProcessing();
 		footsteps.footStepsProcessing();
-		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Output, "Footsteps Audio plays once Concrete Step"));
-		Assert.Equal(0.8f, source.volume);
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Output, "Footsteps Audio plays once Concrete Step at volume 0.8"));
 		Run("frames 19");
 		control._moveState = MoveStates.Walking;
 		footsteps.footStepsProcessing();
-		Assert.Equal(1f, source.volume);
+		Assert.Contains("Footsteps Audio plays once Concrete Step at volume 1", Output);
 	}
 
 	[Fact]

@@ -262,7 +262,7 @@ public class GameplayTests : GameTest
 		Run("axis Mouse X 0.7017", "frames 10", "axis Mouse X 0", "frames 15", "key Mouse0", "frames 1");
 		Assert.True(Active("Hostage Ragdoll"));
 		Assert.False(Active("Hostage"));
-		Assert.Contains("Hostage plays once Hostage Death", Output);
+		Assert.Matches("One shot audio at .* plays Hostage Death", Output);
 		Assert.True(Active("Lose Dialog"));
 		Assert.False(Get<Enemy>("Enemy 2-1").enabled);
 	}

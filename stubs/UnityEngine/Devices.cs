@@ -40,7 +40,12 @@ namespace UnityEngine
 			Debug.Log(name + " plays " + clip + (loop ? " (loop)" : string.Empty));
 		}
 
-		public void PlayOneShot(AudioClip clip, float volumeScale = 1f) { Debug.Log(name + " plays once " + clip); }
+		public void PlayOneShot(AudioClip clip, float volumeScale = 1f)
+		{
+			Debug.Log(name + " plays once " + clip + " at volume " + volumeScale.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Debug.Log("One shot audio at " + position + " plays " + clip); }
 
 		public void Stop()
 		{

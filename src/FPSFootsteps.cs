@@ -57,8 +57,7 @@ public class FPSFootsteps : MonoBehaviour {
 			
 			// Move states other than walking, running and crouched never reach this point, so no
 			// footstep plays for them.
-			MoveStates _localMovementStates = _localState;
-			float _localVolume = volumeLevelToUse(_localSurfaceIndex , _localMovementStates);
+			float _localVolume = volumeLevelToUse(_localSurfaceIndex , _localState);
 			AudioClip _localAudioClip = audioClipToPlay (_localSurfaceIndex);
 			_localAudioManager.playFootStepSound (_localAudioClip, _localVolume);
 			_canPlayTrack = false;

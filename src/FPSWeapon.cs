@@ -834,7 +834,7 @@ public class FPSWeapon : MonoBehaviour
         }
         if (_smoke)
         {
-            GameObject _smokeClone = (GameObject)Instantiate(_weaponSmokeParticle, _smokeTransform.position, _smokeTransform.rotation);
+            GameObject _smokeClone = Instantiate(_weaponSmokeParticle, _smokeTransform.position, _smokeTransform.rotation);
             Destroy(_smokeClone, 2.0f);
         }
         if (_shells)
@@ -842,7 +842,7 @@ public class FPSWeapon : MonoBehaviour
             if (_shellEjactionTransform != null && _shellPrefab != null)
             {
                 yield return new WaitForSeconds(_delayToInstantiateShell);
-                GameObject _shellClone = (GameObject)Instantiate(_shellPrefab, _shellEjactionTransform.position, _shellEjactionTransform.rotation);
+                GameObject _shellClone = Instantiate(_shellPrefab, _shellEjactionTransform.position, _shellEjactionTransform.rotation);
                 // The shell prefab must carry a Rigidbody. It is pushed along its own right axis
                 // at a random speed within the ejection range.
                 _shellClone.GetComponent<Rigidbody>().velocity = _shellClone.transform.right * Random.Range(_minEjactionForce, _maxEjactionForce);
@@ -857,8 +857,7 @@ public class FPSWeapon : MonoBehaviour
     {
         if (_tracer)
         {
-            GameObject _tracerClone;
-            _tracerClone = (GameObject)Instantiate(_bulletTracerPrefab, _tracerTransform.position, _tracerTransform.rotation);
+            GameObject _tracerClone = Instantiate(_bulletTracerPrefab, _tracerTransform.position, _tracerTransform.rotation);
             _tracerClone.GetComponent<Rigidbody>().AddForce(_tracerDirection * _tracerSpeed, ForceMode.Impulse);
             Destroy(_tracerClone, _lifeTime);
         }
@@ -955,7 +954,6 @@ public class FPSWeapon : MonoBehaviour
 		shotDemage._bulletImpactFoce = _shotForce;
 
         RaycastHit _hit;
-        float _gizmoTime = 2.0f;
          //this is the logic which is usuided so that the direction can be shot when the raycast collider and the forward transform of the ray hit the specefic object.
 		if (Physics.Raycast(_ray, out _hit,_weaponRange, _localCullingMask))
         {
@@ -1010,8 +1008,7 @@ public class FPSWeapon : MonoBehaviour
             }
             else
             {
-                GameObject _particleCloneGeneric;
-                _particleCloneGeneric = (GameObject)Instantiate(_genericImpactParticleReference, _hit.point, Quaternion.FromToRotation(Vector3.up, _hit.normal));
+                GameObject _particleCloneGeneric = Instantiate(_genericImpactParticleReference, _hit.point, Quaternion.FromToRotation(Vector3.up, _hit.normal));
                 // The impact effect is parented to the hit object so it moves with it. It is
                 // removed after 2 seconds.
                 _particleCloneGeneric.transform.parent = _hit.transform;
@@ -1026,28 +1023,19 @@ public class FPSWeapon : MonoBehaviour
 
     float GetWeaponDemage(float _distance)
     {
-        float _demage;
         // In variable mode, damage falls linearly to zero at _weaponRange. A roll of 80 at 50
         // units on a range of 100 gives 80 * 0.5 = 40.
-        _demage = _localWeaponDemageMode == DemageMode.ConstantDemange ? Random.Range(_minDemage, _maxDemage) : (Random.Range(_minDemage, _maxDemage) * (1f - (_distance / _weaponRange)));
-        
-        return _demage;
-
+        return _localWeaponDemageMode == DemageMode.ConstantDemange ? Random.Range(_minDemage, _maxDemage) : (Random.Range(_minDemage, _maxDemage) * (1f - (_distance / _weaponRange)));
     }
 
     //---------creating the shot direction
     Vector3 ShotDirection()
     {
-        float _x;
-        float _y;
-
         // The offset is random per axis in ±0.01 * spread / 1.5, with z = 1. At a spread of 4 this
         // gives at most ±0.0267, about 1.5 degrees off centre.
-        _x = Random.Range(-0.01f, 0.01f) * _spread / 1.5f;
-        _y = Random.Range(-0.01f, 0.01f) * _spread / 1.5f;
-        Vector3 _direction = new Vector3(_x, _y, 1f);
-
-        return _direction;
+        float _x = Random.Range(-0.01f, 0.01f) * _spread / 1.5f;
+        float _y = Random.Range(-0.01f, 0.01f) * _spread / 1.5f;
+        return new Vector3(_x, _y, 1f);
     }
 
     //-------check whats under the aim for the specefic color hints.
@@ -1220,7 +1208,7 @@ public class FPSWeapon : MonoBehaviour
 
     public void playBloodEffect(Vector3 _hitPoint,Vector3 _bloodNormal)
     {
-        GameObject _bloodPlanel = (GameObject)Instantiate(_bloodEffects[Random.Range(0, _bloodEffects.Length)], _hitPoint,
+        Instantiate(_bloodEffects[Random.Range(0, _bloodEffects.Length)], _hitPoint,
             Quaternion.FromToRotation(Vector3.up, _bloodNormal));
     }
 

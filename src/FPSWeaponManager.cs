@@ -20,11 +20,9 @@ public class FPSWeaponManager : MonoBehaviour
 			return;
 
 		_ready = false;
-		int _localIndexSlot = _currentSelectedWeapon;
 		// Cycles through slots 0 to 4 and wraps to 0 after 4, so the inventory must hold at least
 		// five weapons. Clearing _ready blocks another switch until it is set again.
-		_localIndexSlot = _localIndexSlot + 1 > 4 ? 0 : _localIndexSlot + 1;
-		_currentSelectedWeapon = _localIndexSlot;
+		_currentSelectedWeapon = _currentSelectedWeapon + 1 > 4 ? 0 : _currentSelectedWeapon + 1;
 	}
 
 	public void EnableWeapon()

@@ -230,7 +230,7 @@ public class FPS_Control : MonoBehaviour
 	public float RunMultiplier()
 	{
 		if (_stamina)
-			return 1.0f + (_staminaAmmount * ((float)_runMultiplier - 1.0f) / 100f);
+			return 1.0f + (_staminaAmmount * (_runMultiplier - 1.0f) / 100f);
 		else
 			return _runMultiplier;
 	}

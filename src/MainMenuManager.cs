@@ -312,7 +312,6 @@ public class MainMenuManager : MonoBehaviour
         // The collider name is parsed as a 1-based level number; a name that is not numeric throws
         // FormatException.
         LevelDetails _clLevel = _gameLevels[int.Parse(_levelNumber) - 1];
-        int _levelKey = _clLevel._levelNumber;
         _missionObjectiveLabel.text = _clLevel._levelObjective;
         // The chosen level is stored for the Gameplay scene to read.
         PlayerPrefs.SetInt("Current Level", int.Parse(_levelNumber));

@@ -54,19 +54,19 @@ public class AudioManager : MonoBehaviour
 	{
 		if(PlayerPrefs.GetInt("Music",1)==0 && PlayerPrefs.GetInt("Sound",1) == 0)
 		{
-			_snapShotsMain[3].TransitionTo(0.0f);
+			_snapShotsMain[(int)MainMenuManager.Audio_States.Mute].TransitionTo(0.0f);
 			return;
 		}
 		if(PlayerPrefs.GetInt("Music",1)==0)
 		{
-			_snapShotsMain[1].TransitionTo(0.0f);
+			_snapShotsMain[(int)MainMenuManager.Audio_States.Music_Mute].TransitionTo(0.0f);
 			return;
 		}
 		if(PlayerPrefs.GetInt("Sound",1) == 0)
 		{
-			_snapShotsMain[2].TransitionTo(0.0f);
+			_snapShotsMain[(int)MainMenuManager.Audio_States.Sound_Mute].TransitionTo(0.0f);
 			return;
 		}
-		_snapShotsMain[0].TransitionTo(0.0f);
+		_snapShotsMain[(int)MainMenuManager.Audio_States.Normal].TransitionTo(0.0f);
 	}
 }

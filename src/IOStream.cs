@@ -80,7 +80,7 @@ public class IOStream : MonoBehaviour
 	public static bool isArmorAvailable()
 	{
 		// Armor counts as available only when index 0 is the selected armor.
-		return isItemSelected(StoreContentType.ARMOR,0);
+		return isItemSelected(StoreContentType.ARMOR,_armorIndex);
 	}
 
 	public static void useMedicalKit()

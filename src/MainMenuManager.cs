@@ -715,7 +715,7 @@ public class MainMenuManager : MonoBehaviour
     }
 
     // Initialize respective object for in-app store
-    private void InitializeInventory(StoreItems _item, int _index = 0)
+    private void InitializeInventory(StoreItems _item, int _index = INITIAL_ITEM_INDEX)
     {
         HidePreviousItems();
 
